@@ -4,7 +4,6 @@ namespace DevExpress.Web.ASPxEditors {
 	using System.Web.UI;
 	using System.Web.UI.WebControls;
 	using DevExpress.Web.ASPxClasses;
-	using DevExpress.Web.ASPxTreeList;
 	using DevExpress.Web.Design;
 	using DevExpress.Web.ASPxClasses.Internal;
 
@@ -22,7 +21,7 @@ namespace DevExpress.Web.ASPxEditors {
 			bool isInplace = false;
 			ASPxEdit editOwner = owner as ASPxEdit;
 			if(editOwner != null) {
-				isInplace = editOwner.InplaceMode == EditorInplaceMode.StandAlone;
+				isInplace = editOwner.InplaceMode != EditorInplaceMode.StandAlone;
 			}
 			validationSettings = ValidationSettings.CreateValidationSettings(owner, isInplace);
 		}

@@ -1,0 +1,8 @@
+namespace DevExpress.Web.Design {
+	using System;
+
+	public class AutoFormatEnableAttribute : Attribute {
+	}
+	public class AutoFormatDisableAttribute : Attribute {
+	}
+}
